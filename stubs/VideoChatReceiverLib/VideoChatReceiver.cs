@@ -136,7 +136,8 @@ namespace VideoChatReceiverLib {
         private void Receive(int index, TcpClient client) {
             byte[] buffer = new byte[4096];
             try {
-                while (client.GetStream().Read(buffer, 0, buffer.Length) > 0) {
+                NetworkStream stream = client.GetStream();
+                while (stream.Read(buffer, 0, buffer.Length) > 0) {
                 }
             }
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException) {
