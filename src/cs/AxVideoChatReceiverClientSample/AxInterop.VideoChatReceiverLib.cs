@@ -443,8 +443,7 @@ namespace AxVideoChatReceiverLib {
             if ((ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("Listen", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = ocx.Listen(strIPAddress, iPortNo);
-            return retVal;
+            return ocx.Listen(strIPAddress, iPortNo);
         }
 
         public virtual void Disconnect() {
@@ -465,16 +464,14 @@ namespace AxVideoChatReceiverLib {
             if ((ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetIPAddress", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = ocx.GetIPAddress();
-            return retVal;
+            return ocx.GetIPAddress();
         }
 
         public virtual bool SnapShot(int iIndex, string strFileName) {
             if ((ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SnapShot", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = ocx.SnapShot(iIndex, strFileName);
-            return retVal;
+            return ocx.SnapShot(iIndex, strFileName);
         }
 
         public virtual void CloseOneToOneMode() {
