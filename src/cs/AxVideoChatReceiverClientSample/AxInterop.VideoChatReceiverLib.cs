@@ -513,13 +513,13 @@ namespace AxVideoChatReceiverLib {
             }
         }
 
-        internal void RaiseOnOnNewUserConnection(object sender, _DVideoChatReceiverEvents_OnNewUserConnectionEvent e) {
+        internal void RaiseOnNewUserConnection(object sender, _DVideoChatReceiverEvents_OnNewUserConnectionEvent e) {
             if ((this.OnNewUserConnection != null)) {
                 this.OnNewUserConnection(sender, e);
             }
         }
 
-        internal void RaiseOnOnUserConnectionLost(object sender, _DVideoChatReceiverEvents_OnUserConnectionLostEvent e) {
+        internal void RaiseOnUserConnectionLost(object sender, _DVideoChatReceiverEvents_OnUserConnectionLostEvent e) {
             if ((this.OnUserConnectionLost != null)) {
                 this.OnUserConnectionLost(sender, e);
             }
@@ -561,12 +561,12 @@ namespace AxVideoChatReceiverLib {
         
         public virtual void OnNewUserConnection(int iConferenceNumber, int iUserID) {
             _DVideoChatReceiverEvents_OnNewUserConnectionEvent e = new _DVideoChatReceiverEvents_OnNewUserConnectionEvent(iConferenceNumber, iUserID);
-            parent.RaiseOnOnNewUserConnection(parent, e);
+            parent.RaiseOnNewUserConnection(parent, e);
         }
         
         public virtual void OnUserConnectionLost(int iConferenceNumber, int iUserID) {
             _DVideoChatReceiverEvents_OnUserConnectionLostEvent e = new _DVideoChatReceiverEvents_OnUserConnectionLostEvent(iConferenceNumber, iUserID);
-            parent.RaiseOnOnUserConnectionLost(parent, e);
+            parent.RaiseOnUserConnectionLost(parent, e);
         }
     }
     
